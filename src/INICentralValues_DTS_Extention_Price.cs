@@ -20,14 +20,14 @@ namespace lorrevia.com.Bridge.Common {
         public int MaximumUploadCount { get { return this.m_MaximumUploadCount; } }
         public int MaximumUploadSizeGB { get { return this.m_MaximumUploadSizeGB; } }
         /// <summary>
-        /// Multiplies by 1024 twice, so 2 gives 2 * 1024 * 1024 = 2097152; widening to long first
-        /// keeps large values from overflowing int.
+        /// The size in bytes: multiplies by 1024 three times, so 2 gives 2 * 1024 * 1024 * 1024 =
+        /// 2147483648; widening to long first keeps large values from overflowing int.
         /// </summary>
-        public long MaximumUploadSize { get { return ((long)this.MaximumUploadSizeGB) * 1024L * 1024L; } }
+        public long MaximumUploadSize { get { return ((long)this.MaximumUploadSizeGB) * 1024L * 1024L * 1024L; } }
         public int MaximumDownloadHostCount { get { return this.m_MaximumDownloadHostCount; } }
         public int MaximumDownloadCount { get { return this.m_MaximumDownloadCount; } }
         public int MaximumDownloadSizeGB { get { return this.m_MaximumDownloadSizeGB; } }
-        public long MaximumDownloadSize { get { return ((long)this.MaximumDownloadSizeGB) * 1024L * 1024L; } }
+        public long MaximumDownloadSize { get { return ((long)this.MaximumDownloadSizeGB) * 1024L * 1024L * 1024L; } }
 
 
 

@@ -129,6 +129,8 @@ namespace lorrevia.com.Bridge.Common.Tests
             Assert.Equal(2, inst.DTS_Extension_Prices.Length);
             Assert.Equal(700, inst.DTS_Extension_Price_Minimum.Price);
             Assert.Equal(6, inst.DTS_Extension_Price_Minimum.MaximumDownloadSizeGB);
+            Assert.Equal(3L * 1024 * 1024 * 1024, inst.DTS_Extension_Price_Minimum.MaximumUploadSize);
+            Assert.Equal(6L * 1024 * 1024 * 1024, inst.DTS_Extension_Price_Minimum.MaximumDownloadSize);
             Assert.Equal(900, inst.DTS_Extension_Price_Medium.Price);
 
             foreach (string row in new[] { "Minimum,700,1,1,1,1,1,1", "150,700,1,1,1,1,1,1" })
