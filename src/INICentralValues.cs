@@ -642,11 +642,11 @@ namespace lorrevia.com.Bridge.Common
             // IISの許可アドレス情報
             {
                 // Allowed records come from the store's parameter list for the key.
-                string[] params_sw = m_INIStore[c_Set403_Allowed_IPSecurities].Params;
+                string[] ipSecurityParams = m_INIStore[c_Set403_Allowed_IPSecurities].Params;
 
                 // An empty allowed list is not left empty. It is replaced with two default
                 // records.
-                if (params_sw.Length == 0)
+                if (ipSecurityParams.Length == 0)
                 {
                     // The default array always has exactly two entries.
                     this.Set403_Allowed_IPSecurities = new INICentralValues_IIS_IPSecurity[2];
@@ -659,14 +659,14 @@ namespace lorrevia.com.Bridge.Common
                 {
                     // When entries are stored, only the stored entries are used and the defaults
                     // are not added.
-                    this.Set403_Allowed_IPSecurities = new INICentralValues_IIS_IPSecurity[params_sw.Length];
+                    this.Set403_Allowed_IPSecurities = new INICentralValues_IIS_IPSecurity[ipSecurityParams.Length];
 
                     // Each entry keeps its stored position.
-                    for (int i = 0; i < params_sw.Length; i++)
+                    for (int i = 0; i < ipSecurityParams.Length; i++)
                     {
                         // Each entry is parsed from its single stored string by
                         // INICentralValues_IIS_IPSecurity.
-                        this.Set403_Allowed_IPSecurities[i] = new INICentralValues_IIS_IPSecurity(params_sw[i]);
+                        this.Set403_Allowed_IPSecurities[i] = new INICentralValues_IIS_IPSecurity(ipSecurityParams[i]);
                     }
                 }
             }
@@ -674,16 +674,16 @@ namespace lorrevia.com.Bridge.Common
             // IISの拒否アドレス情報
             {
                 // Denied records have no defaults.
-                string[] params_sw = m_INIStore[c_Set403_Denied_IPSecurities].Params;
+                string[] ipSecurityParams = m_INIStore[c_Set403_Denied_IPSecurities].Params;
 
                 // An empty stored list gives an empty array, never null.
-                this.Set403_Denied_IPSecurities = new INICentralValues_IIS_IPSecurity[params_sw.Length];
+                this.Set403_Denied_IPSecurities = new INICentralValues_IIS_IPSecurity[ipSecurityParams.Length];
 
                 // Each entry keeps its stored order.
-                for (int i = 0; i < params_sw.Length; i++)
+                for (int i = 0; i < ipSecurityParams.Length; i++)
                 {
                     // This uses the same single-string parsing as the allowed records.
-                    this.Set403_Denied_IPSecurities[i] = new INICentralValues_IIS_IPSecurity(params_sw[i]);
+                    this.Set403_Denied_IPSecurities[i] = new INICentralValues_IIS_IPSecurity(ipSecurityParams[i]);
                 }
             }
 
