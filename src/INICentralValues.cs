@@ -78,7 +78,7 @@ namespace lorrevia.com.Bridge.Common
         /// <summary>
         /// INIストア保存を実施する
         /// </summary>
-        /// <param name="inINIStrings">INIレコードコレクション형태의 문자열</param>
+        /// <param name="inINIStrings">INIレコードコレクション形式の文字列</param>
         public static void SaveINIStrings(string[] inINIStrings)
         {
             // Strings are saved through a fresh instance, so the cached singleton keeps its old
